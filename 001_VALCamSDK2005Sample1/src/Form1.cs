@@ -253,6 +253,7 @@ namespace VALCam_SDK_2005_Sample_1
                 MessageBox.Show("Error in VC_InitSystem Call, Quit APP and fix problem");
                 VALCam_Control(VC_CloseCard,0,0,0,0);
                 Close();  
+                return;
             }  
             
             // Must run before the VC_ZoomArray call below, because it fills iZoomArray from the

@@ -335,6 +335,17 @@ namespace VALCam_SDK_2005_Sample_1
 
         private void btnLiveCapture_Click(object sender, EventArgs e)
         {
+            CaptureStill(this.Form1Ptr, 0);
+            btnLIVEDISPLAY.Enabled = true;	//button to save and discard image, only available while still image is displayed
+            button1.Enabled = true;		//button to save and discard image, only available while still image is displayed
+        }
+
+        /// <summary>
+        /// Takes the still that Save Capture or Discard Capture releases; the flash dialogs call it
+        /// with iFlashOn 1.
+        /// </summary>
+        internal static void CaptureStill(Form1 Form1Ptr, int iFlashOn)
+        {
             // The capture is written to the same file the zoom dialog reads for face finding, so a
             // capture here changes what that measurement uses.
             Form1.CaptureConfiguration.Sharpness = 600;
@@ -342,7 +353,7 @@ namespace VALCam_SDK_2005_Sample_1
             Form1.CaptureConfiguration.FileName = "c:\\ProgramData\\Test_Face.jpg";
             Form1.CaptureConfiguration.CaptureType = 5;
             Form1.CaptureConfiguration.JpgCompression = 25;
-            Form1.CaptureConfiguration.FlashOn = 0;
+            Form1.CaptureConfiguration.FlashOn = iFlashOn;
 
             Form1.VALCam_Capture(ref Form1.CaptureConfiguration);
             // Freeze with 1 in the third argument holds the still; save and discard release it
@@ -350,10 +361,7 @@ namespace VALCam_SDK_2005_Sample_1
             Form1.VALCam_Control(Form1.VC_Freeze, 0, 1, 0, 0);  //freeze it
             // The still is drawn into the main form's window, so Form1Ptr must be set before
             // capturing.
-            Form1.VALCam_Control(Form1.VC_DisplayCapture, (int)this.Form1Ptr.Handle, 0, 0, 0); //the playback handle is where you would display jpg/bmp image
-            btnLIVEDISPLAY.Enabled = true;	//button to save and discard image, only available while still image is displayed
-            button1.Enabled = true;		//button to save and discard image, only available while still image is displayed
-
+            Form1.VALCam_Control(Form1.VC_DisplayCapture, (int)Form1Ptr.Handle, 0, 0, 0); //the playback handle is where you would display jpg/bmp image
         }
 
         private void btnLIVEDISPLAY_Click(object sender, EventArgs e)
