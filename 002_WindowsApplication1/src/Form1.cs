@@ -2202,6 +2202,7 @@ namespace WindowsApplication1
 
                 hScrollBarFlashLevel.Value = FlashIrisLevel;
                 VALCam_Control(VC_SetFlashIrisLevel,FlashIrisLevel,0,0,0);		
+                SetFlashIrisString();
             }
         }
 

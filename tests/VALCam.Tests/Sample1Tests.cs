@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using P1 = VALCam_SDK_2005_Sample_1;
@@ -15,11 +14,9 @@ namespace VALCam.Tests
 
         public void Dispose()
         {
-            Ui.NoCamera(false);
             P1.Form1.iRotatePosition = 0;
             Ui.Pump(300);   // lets a lone click's timer expire
-            foreach (var open in Application.OpenForms.Cast<Form>().ToList())
-                open.Close();
+            Ui.CloseAll();
         }
 
         void Start()

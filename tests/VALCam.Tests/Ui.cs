@@ -69,6 +69,15 @@ namespace VALCam.Tests
             Environment.SetEnvironmentVariable("VALCAM_NO_CAMERA", on ? "1" : null);
         }
 
+        /// <summary>Ends a test: the camera plugged in again and every window closed.</summary>
+        public static void CloseAll()
+        {
+            NoCamera(false);
+            foreach (var open in Application.OpenForms.Cast<Form>().ToList())
+                open.Close();
+            Pump(20);
+        }
+
         public static T Get<T>(object owner, string field)
         {
             return (T)owner.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(owner);
