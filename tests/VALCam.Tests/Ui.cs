@@ -22,10 +22,22 @@ namespace VALCam.Tests
             .GetType("System.Windows.Forms.MessageBox+MessageBoxForm")
             .GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 
-        /// <summary>Runs the action, closing each message box it opens; returns their texts.</summary>
+        // Windows Forms hands an exception thrown in an event handler here instead of to the caller.
+        static Exception thrown;
+
+        static Ui()
+        {
+            Application.ThreadException += (s, e) => thrown = thrown ?? e.Exception;
+        }
+
+        /// <summary>
+        /// Runs the action, closing each message box it opens; returns their texts. An exception
+        /// thrown inside the forms' event handlers fails the test.
+        /// </summary>
         public static List<string> Answering(Action action)
         {
             var texts = new List<string>();
+            thrown = null;
             var timer = new System.Windows.Forms.Timer { Interval = 20 };
             timer.Tick += (s, e) =>
             {
@@ -45,6 +57,8 @@ namespace VALCam.Tests
             {
                 timer.Dispose();
             }
+            if (thrown != null)
+                throw new InvalidOperationException("The form threw", thrown);
             return texts;
         }
 
