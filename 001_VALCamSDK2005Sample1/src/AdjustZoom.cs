@@ -287,6 +287,7 @@ namespace VALCam_SDK_2005_Sample_1
 
             if (iFaceFound == 0) //zero indicates no face has been found
             {
+                txtMeasureEyePixels.Text = "";
                 MessageBox.Show("Face Not Found");
             }
             else

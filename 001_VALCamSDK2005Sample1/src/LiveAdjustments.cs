@@ -211,6 +211,7 @@ namespace VALCam_SDK_2005_Sample_1
             // 
             // btnLIVEDISPLAY
             // 
+            this.btnLIVEDISPLAY.Enabled = false;
             this.btnLIVEDISPLAY.Location = new System.Drawing.Point(163, 220);
             this.btnLIVEDISPLAY.Name = "btnLIVEDISPLAY";
             this.btnLIVEDISPLAY.Size = new System.Drawing.Size(109, 23);
@@ -221,6 +222,7 @@ namespace VALCam_SDK_2005_Sample_1
             // 
             // button1
             // 
+            this.button1.Enabled = false;
             this.button1.Location = new System.Drawing.Point(43, 220);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(109, 23);
@@ -275,7 +277,7 @@ namespace VALCam_SDK_2005_Sample_1
 
         private void hScrollBarLiveBrightness_Scroll(object sender, ScrollEventArgs e)
         {
-            Form1.iLiveBrightnessLevel = hScrollBarLiveBrightness.Value;
+            Form1.iLiveBrightnessLevel = e.NewValue;
             Form1.VALCam_Control(Form1.VC_SetLiveBrightness, Form1.iLiveBrightnessLevel, 0, 0, 0);
 
         }

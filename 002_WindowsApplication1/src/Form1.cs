@@ -3020,7 +3020,7 @@ namespace WindowsApplication1
         /// </summary>
         private void hScrollBarSetLiveBrightness_Scroll(object sender, ScrollEventArgs e)
         {
-            VALCam_Control(VC_SetLiveBrightness, hScrollBarSetLiveBrightness.Value, 0, 0, 0);
+            VALCam_Control(VC_SetLiveBrightness, e.NewValue, 0, 0, 0);
         }
 
 
@@ -3035,14 +3035,14 @@ namespace WindowsApplication1
         /// </summary>
         private void hScrollBarZoom_Scroll(object sender, ScrollEventArgs e)
         {
-            int ZPos = hScrollBarZoom.Value;
+            int ZPos = e.NewValue;
             VALCam_Control(303, ZPos, 0, 0, 0);
             txtZoomPos.Text = ZPos.ToString();
         }
 
         private void hScrollBarFlashLevel_Scroll(object sender, ScrollEventArgs e)
         {
-            FlashIrisLevel = hScrollBarFlashLevel.Value;
+            FlashIrisLevel = e.NewValue;
             VALCam_Control(VC_SetFlashIrisLevel, FlashIrisLevel, 0, 0, 0);
             SetFlashIrisString();
         }
@@ -3091,7 +3091,7 @@ namespace WindowsApplication1
         /// </summary>
         private void vScrollBarRedPaint_Scroll(object sender, ScrollEventArgs e)
         {
-            int RedPaint = -vScrollBarRedPaint.Value;
+            int RedPaint = -e.NewValue;
             int BluePaint = -vScrollBarBluePaint.Value;
             VALCam_Control(VC_ColorCorrectImage, RedPaint, BluePaint, 0, 0);
             textBoxRedColorCorrection.Text = RedPaint.ToString();
@@ -3101,7 +3101,7 @@ namespace WindowsApplication1
         private void vScrollBarBluePaint_Scroll(object sender, ScrollEventArgs e)
         {
             int RedPaint;
-            int BluePaint = -vScrollBarBluePaint.Value;
+            int BluePaint = -e.NewValue;
             RedPaint = -vScrollBarRedPaint.Value;
 
             VALCam_Control(VC_ColorCorrectImage, RedPaint, BluePaint, 0, 0);
