@@ -101,6 +101,11 @@ namespace VALCam_SDK_2005_Sample_1
             // numericUpDownFlashColor
             // 
             this.numericUpDownFlashColor.Location = new System.Drawing.Point(224, 29);
+            this.numericUpDownFlashColor.Maximum = new decimal(new int[] {
+            120,
+            0,
+            0,
+            0});
             this.numericUpDownFlashColor.Name = "numericUpDownFlashColor";
             this.numericUpDownFlashColor.Size = new System.Drawing.Size(48, 20);
             this.numericUpDownFlashColor.TabIndex = 8;

@@ -114,6 +114,11 @@ namespace VALCam_SDK_2005_Sample_1
             // numericUpDownLiveColor
             // 
             this.numericUpDownLiveColor.Location = new System.Drawing.Point(224, 69);
+            this.numericUpDownLiveColor.Maximum = new decimal(new int[] {
+            120,
+            0,
+            0,
+            0});
             this.numericUpDownLiveColor.Name = "numericUpDownLiveColor";
             this.numericUpDownLiveColor.Size = new System.Drawing.Size(48, 20);
             this.numericUpDownLiveColor.TabIndex = 8;

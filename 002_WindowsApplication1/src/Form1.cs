@@ -497,6 +497,11 @@ namespace WindowsApplication1
             // ColorUpDown
             // 
             this.ColorUpDown.Location = new System.Drawing.Point(72, 64);
+            this.ColorUpDown.Maximum = new decimal(new int[] {
+            120,
+            0,
+            0,
+            0});
             this.ColorUpDown.Minimum = new decimal(new int[] {
             25,
             0,

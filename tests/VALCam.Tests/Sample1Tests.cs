@@ -139,8 +139,10 @@ namespace VALCam.Tests
         [Fact]
         public void A4_LiveAdjustmentsReachTheCameraAndCaptureTheTestFace()
         {
+            Ui.Camera(112, 110);
             Start();
             var dialog = Open<P1.LiveAdjustments>("btnLiveAdjustments", "dlgLiveAdjustments");
+            Assert.Equal(110m, Ui.Get<NumericUpDown>(dialog, "numericUpDownLiveColor").Value);
             Assert.Contains("White Balance", Ui.Get<RichTextBox>(dialog, "richTextBox1").Text);
 
             Ui.Scroll(Ui.Get<HScrollBar>(dialog, "hScrollBarLiveBrightness"), 11);
@@ -191,9 +193,11 @@ namespace VALCam.Tests
         [Fact]
         public void A6_AdjustFlashColorSetsTheGainsCorrectionAndDefaults()
         {
+            Ui.Camera(115, 110);
             Start();
             var dialog = Open<P1.AdjustFlashColor>("btnAdjustFlashColor", "dlgAdjustFlashColor");
             var color = Ui.Get<NumericUpDown>(dialog, "numericUpDownFlashColor");
+            Assert.Equal(110m, color.Value);
             Ui.Get<NumericUpDown>(dialog, "numericUpDownFlashRed").Value = 6;
             Ui.Get<NumericUpDown>(dialog, "numericUpDownFlashBlue").Value = -7;
             color.Value = 50;

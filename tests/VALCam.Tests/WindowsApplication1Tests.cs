@@ -79,6 +79,9 @@ namespace VALCam.Tests
             Assert.Equal(25m, C<NumericUpDown>("RedUpDown").Value);
             Assert.Equal(-25m, C<NumericUpDown>("BlueUpDown").Value);
             Assert.Equal(0m, C<NumericUpDown>("ColorUpDown").Value);
+            Ui.Camera(112, 130);
+            Init();
+            Assert.Equal(120m, C<NumericUpDown>("ColorUpDown").Value);
         }
 
         [Fact]
