@@ -947,6 +947,7 @@ namespace WindowsApplication1
             this.groupBox6.Controls.Add(this.radioButton3);
             this.groupBox6.Controls.Add(this.radioButton2);
             this.groupBox6.Controls.Add(this.radioButton1);
+            this.groupBox6.Enabled = false;
             this.groupBox6.Location = new System.Drawing.Point(8, 560);
             this.groupBox6.Name = "groupBox6";
             this.groupBox6.Size = new System.Drawing.Size(160, 48);
@@ -1694,6 +1695,7 @@ namespace WindowsApplication1
             btnCapture.Enabled = true;
             btnTurnOffVideo.Enabled = true;
             btnDisplayVideo.Enabled = true;
+            groupBox6.Enabled = true;
         }
         /// <summary>
         /// Starts the device, loads its current settings into the controls and starts live video in
@@ -2672,6 +2674,7 @@ namespace WindowsApplication1
             ShowImage = false;
             VALCam_Control(VC_NoVideoDisplay,0,0,0,0);
             DisplayVideoWindow.Close();
+            groupBox6.Enabled = false;
             VALCam_Control(VC_CloseCard,(int)Handle,0,0,0);
         }
 

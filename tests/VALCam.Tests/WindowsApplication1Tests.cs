@@ -286,6 +286,7 @@ namespace VALCam.Tests
         [Fact]
         public void B8_RotationResizesTheVideo()
         {
+            Assert.False(C<RadioButton>("radioButton2").CanSelect);   // no video window before Init
             Init();
             var video = C<P2.Dialog>("DisplayVideoWindow");
             Check("radioButton2");
@@ -401,6 +402,7 @@ namespace VALCam.Tests
             var video = C<P2.Dialog>("DisplayVideoWindow");
             Click("btnCloseCard");
             Assert.True(video.IsDisposed);
+            Assert.False(C<RadioButton>("radioButton3").CanSelect);
             Assert.Equal(-1, Ui.Camera(4, 500, 0, 0, 2));
             Init();
             Assert.NotSame(video, C<P2.Dialog>("DisplayVideoWindow"));
