@@ -3236,6 +3236,7 @@ namespace WindowsApplication1
         {
             btnClearDDB.Visible = false;
             pictureBox1.Visible = false;
+            pictureBox1.Image.Dispose();
             DeleteObject(ImageHandle);
             VALCam_Control(VC_DisplayVideo, iHPos, iVPos, iHScale, iVScale);
             DisplayVideoWindow.Show();
