@@ -72,7 +72,7 @@ namespace VALCam_SDK_2005_Sample_1
             this.btnAutoAdjustZoom.TabIndex = 0;
             this.btnAutoAdjustZoom.Text = "Auto Adjust Zoom";
             this.btnAutoAdjustZoom.UseVisualStyleBackColor = true;
-            this.btnAutoAdjustZoom.Click += new System.EventHandler(this.button1_Click);
+            this.btnAutoAdjustZoom.Click += new System.EventHandler(this.btnAutoAdjustZoom_Click);
             // 
             // trackBarAdjustZoom
             // 
@@ -269,7 +269,7 @@ namespace VALCam_SDK_2005_Sample_1
         /// Measures the eye distance on the saved test face file rather than the live stream; the
         /// AutoCenter and Fast Zoom check boxes are not read here.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnAutoAdjustZoom_Click(object sender, EventArgs e)
         {
             int iFaceFound, iIPD_Pixels = 0;
 

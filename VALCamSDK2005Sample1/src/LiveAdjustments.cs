@@ -29,8 +29,8 @@ namespace VALCam_SDK_2005_Sample_1
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Button btnDefaultLiveColor;
         private System.Windows.Forms.Button btnLiveCapture;
-        private System.Windows.Forms.Button btnLIVEDISPLAY;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btnSaveCapture;
+        private System.Windows.Forms.Button btnDiscardCapture;
 
         public Form1 Form1Ptr;
 
@@ -59,8 +59,8 @@ namespace VALCam_SDK_2005_Sample_1
             this.label5 = new System.Windows.Forms.Label();
             this.btnDefaultLiveColor = new System.Windows.Forms.Button();
             this.btnLiveCapture = new System.Windows.Forms.Button();
-            this.btnLIVEDISPLAY = new System.Windows.Forms.Button();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btnSaveCapture = new System.Windows.Forms.Button();
+            this.btnDiscardCapture = new System.Windows.Forms.Button();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownLiveBlue)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownLiveColor)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownLiveRed)).BeginInit();
@@ -214,35 +214,35 @@ namespace VALCam_SDK_2005_Sample_1
             this.btnLiveCapture.UseVisualStyleBackColor = true;
             this.btnLiveCapture.Click += new System.EventHandler(this.btnLiveCapture_Click);
             // 
-            // btnLIVEDISPLAY
+            // btnSaveCapture
             // 
-            this.btnLIVEDISPLAY.Enabled = false;
-            this.btnLIVEDISPLAY.Location = new System.Drawing.Point(163, 220);
-            this.btnLIVEDISPLAY.Name = "btnLIVEDISPLAY";
-            this.btnLIVEDISPLAY.Size = new System.Drawing.Size(109, 23);
-            this.btnLIVEDISPLAY.TabIndex = 20;
-            this.btnLIVEDISPLAY.Text = "Save Capture";
-            this.btnLIVEDISPLAY.UseVisualStyleBackColor = true;
-            this.btnLIVEDISPLAY.Click += new System.EventHandler(this.btnLIVEDISPLAY_Click);
+            this.btnSaveCapture.Enabled = false;
+            this.btnSaveCapture.Location = new System.Drawing.Point(163, 220);
+            this.btnSaveCapture.Name = "btnSaveCapture";
+            this.btnSaveCapture.Size = new System.Drawing.Size(109, 23);
+            this.btnSaveCapture.TabIndex = 20;
+            this.btnSaveCapture.Text = "Save Capture";
+            this.btnSaveCapture.UseVisualStyleBackColor = true;
+            this.btnSaveCapture.Click += new System.EventHandler(this.btnSaveCapture_Click);
             // 
-            // button1
+            // btnDiscardCapture
             // 
-            this.button1.Enabled = false;
-            this.button1.Location = new System.Drawing.Point(43, 220);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(109, 23);
-            this.button1.TabIndex = 21;
-            this.button1.Text = "Discard Capture";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.btnDiscardCapture.Enabled = false;
+            this.btnDiscardCapture.Location = new System.Drawing.Point(43, 220);
+            this.btnDiscardCapture.Name = "btnDiscardCapture";
+            this.btnDiscardCapture.Size = new System.Drawing.Size(109, 23);
+            this.btnDiscardCapture.TabIndex = 21;
+            this.btnDiscardCapture.Text = "Discard Capture";
+            this.btnDiscardCapture.UseVisualStyleBackColor = true;
+            this.btnDiscardCapture.Click += new System.EventHandler(this.btnDiscardCapture_Click);
             // 
             // LiveAdjustments
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(333, 402);
-            this.Controls.Add(this.button1);
-            this.Controls.Add(this.btnLIVEDISPLAY);
+            this.Controls.Add(this.btnDiscardCapture);
+            this.Controls.Add(this.btnSaveCapture);
             this.Controls.Add(this.btnLiveCapture);
             this.Controls.Add(this.btnDefaultLiveColor);
             this.Controls.Add(this.label5);
@@ -343,8 +343,8 @@ namespace VALCam_SDK_2005_Sample_1
         private void btnLiveCapture_Click(object sender, EventArgs e)
         {
             CaptureStill(this.Form1Ptr, 0);
-            btnLIVEDISPLAY.Enabled = true;	//button to save and discard image, only available while still image is displayed
-            button1.Enabled = true;		//button to save and discard image, only available while still image is displayed
+            btnSaveCapture.Enabled = true;	//button to save and discard image, only available while still image is displayed
+            btnDiscardCapture.Enabled = true;		//button to save and discard image, only available while still image is displayed
         }
 
         /// <summary>
@@ -371,20 +371,20 @@ namespace VALCam_SDK_2005_Sample_1
             Form1.VALCam_Control(Form1.VC_DisplayCapture, (int)Form1Ptr.Handle, 0, 0, 0); //the playback handle is where you would display jpg/bmp image
         }
 
-        private void btnLIVEDISPLAY_Click(object sender, EventArgs e)
+        private void btnSaveCapture_Click(object sender, EventArgs e)
         {
             Form1.VALCam_Control(Form1.VC_SaveCapturedImage, 0, 0, 0, 0);		//save image
             Form1.VALCam_Control(Form1.VC_Freeze, 1, 0, 0, 0);		//unfreeze live screen
-            btnLIVEDISPLAY.Enabled = false;
-            button1.Enabled = false;
+            btnSaveCapture.Enabled = false;
+            btnDiscardCapture.Enabled = false;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btnDiscardCapture_Click(object sender, EventArgs e)
         {
             Form1.VALCam_Control(Form1.VC_DiscardPreviewImage, 0, 0, 0, 0);	//discard image
             Form1.VALCam_Control(Form1.VC_Freeze, 1, 0, 0, 0);		//unfreeze live screen
-            button1.Enabled = false;
-            btnLIVEDISPLAY.Enabled = false;
+            btnDiscardCapture.Enabled = false;
+            btnSaveCapture.Enabled = false;
 
         }
     }

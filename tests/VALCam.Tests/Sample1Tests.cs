@@ -161,13 +161,13 @@ namespace VALCam.Tests
             Ui.Get<Button>(dialog, "btnLiveCapture").PerformClick();
             Assert.True(StillKept());
             Assert.Equal(0, P1.Form1.CaptureConfiguration.FlashOn);
-            Ui.Get<Button>(dialog, "btnLIVEDISPLAY").PerformClick();
+            Ui.Get<Button>(dialog, "btnSaveCapture").PerformClick();
             Assert.False(StillKept());
             Assert.True(File.Exists(Ui.FaceFile));
 
             File.Delete(Ui.FaceFile);
             Ui.Get<Button>(dialog, "btnLiveCapture").PerformClick();
-            Ui.Get<Button>(dialog, "button1").PerformClick();
+            Ui.Get<Button>(dialog, "btnDiscardCapture").PerformClick();
             Assert.False(StillKept());
             Assert.False(File.Exists(Ui.FaceFile));
         }
