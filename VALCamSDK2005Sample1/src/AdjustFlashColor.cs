@@ -222,7 +222,7 @@ namespace VALCam_SDK_2005_Sample_1
         private void AdjustFlashColor_Load(object sender, EventArgs e)
         {
             // Setting each control fires its change handler, so opening the dialog resends the
-            // stored values to the camera. Red and blue accept only -25 to 25 and colour 0 to 100.
+            // stored values to the camera. Red and blue accept only -25 to 25 and colour 0 to 120.
             numericUpDownFlashBlue.Value = Form1.iFlashBlueGain;
             numericUpDownFlashRed.Value = Form1.iFlashRedGain;
             numericUpDownFlashColor.Value = Form1.iFlashColorGain;

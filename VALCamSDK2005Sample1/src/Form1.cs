@@ -369,7 +369,7 @@ namespace VALCam_SDK_2005_Sample_1
                         // Maps display pixels back to capture pixels. Here both sizes are 625, so
                         // the factor is 1.0. With a 312-pixel-wide display it would be about
                         // 2.003, and a click at x = 100 would become 200.
-                        double fScaleOffset =   (double)iHSize / (double)iHScale;
+                        double fScaleOffset =   (double)iHSize / iHScale;
                         int x               =   (int)(fScaleOffset * e.X);
                         int y               =   (int)(fScaleOffset * e.Y);
 

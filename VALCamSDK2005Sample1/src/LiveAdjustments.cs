@@ -358,8 +358,8 @@ namespace VALCam_SDK_2005_Sample_1
             Form1.CaptureConfiguration.Sharpness = 600;
             Form1.CaptureConfiguration.PreviewCapture = 1;  //jpg capture
             Form1.CaptureConfiguration.FileName = "c:\\ProgramData\\Test_Face.jpg";
-            Form1.CaptureConfiguration.CaptureType = 5;
-            Form1.CaptureConfiguration.JpgCompression = 25;
+            Form1.CaptureConfiguration.CaptureType = Form1.iCaptureType;
+            Form1.CaptureConfiguration.JpgCompression = Form1.iJPGCompression;
             Form1.CaptureConfiguration.FlashOn = iFlashOn;
 
             Form1.VALCam_Capture(ref Form1.CaptureConfiguration);
