@@ -2173,8 +2173,7 @@ namespace WindowsApplication1
             if(bFlashOn==false)
             {
                 VALCam_Control(VC_LiveIrisUp,0,0,0,0);
-                int i = VALCam_Control(VC_ReturnLiveBrightness,0,0,0,0);
-                hScrollBarSetLiveBrightness.Value = i;
+                hScrollBarSetLiveBrightness.Value = VALCam_Control(VC_ReturnLiveBrightness,0,0,0,0);
             }
             else
             {
@@ -2195,8 +2194,7 @@ namespace WindowsApplication1
             if(bFlashOn == false)
             {	
                 VALCam_Control(VC_LiveIrisDown,0,0,0,0);
-                int i = VALCam_Control(VC_ReturnLiveBrightness,0,0,0,0);
-                hScrollBarSetLiveBrightness.Value = i;
+                hScrollBarSetLiveBrightness.Value = VALCam_Control(VC_ReturnLiveBrightness,0,0,0,0);
             }
             else
             {
@@ -2342,8 +2340,7 @@ namespace WindowsApplication1
             }
 
             // Assigning a value outside 0..15 to this ScrollBar throws.
-            int i = VALCam_Control(VC_ReturnLiveBrightness, 0, 0, 0, 0);
-            hScrollBarSetLiveBrightness.Value = i;
+            hScrollBarSetLiveBrightness.Value = VALCam_Control(VC_ReturnLiveBrightness, 0, 0, 0, 0);
 
             // The paint bars are vertical, with their minimum at the top. Negating the value makes
             // dragging up give a positive correction. The text box shows the device value itself.
@@ -2464,17 +2461,8 @@ namespace WindowsApplication1
         /// </summary>
         private void btnCapture_Click(object sender, System.EventArgs e)
         {
-            bool bBtnClearVisible = btnClear.Visible;
-
-            if(iCapturedScaleWidth == System.Convert.ToInt32((txtCapturedScaleWidth.Text)))
-            {
-                int itest = iCapturedScaleHeight;
-                int itest1 = System.Convert.ToInt32((txtCapturedScaleHeight.Text));
-            }
- 
-
-            iCapturedScaleWidth = System.Convert.ToInt32((txtCapturedScaleWidth.Text));
-            iCapturedScaleHeight = System.Convert.ToInt32((txtCapturedScaleHeight.Text));
+            iCapturedScaleWidth = System.Convert.ToInt32(txtCapturedScaleWidth.Text);
+            iCapturedScaleHeight = System.Convert.ToInt32(txtCapturedScaleHeight.Text);
 
             // A width and height of 0 mean raw pixels, with no scaling of the capture.
             VALCam_Control(VC_ScaleCapturedImage, iCapturedScaleWidth, iCapturedScaleHeight, 0, 0);
@@ -2514,13 +2502,13 @@ namespace WindowsApplication1
                     // types return no handle to free.
                     if(iCaptureType == (int)(eCaptureType.DIB))
                     {
-                        GlobalFree((int)ImageHandle);
+                        GlobalFree(ImageHandle);
                     }
                     else
                     {
                        if(iCaptureType == (int)(eCaptureType.DDB))
                         {
-                             DeleteObject((int)ImageHandle);
+                             DeleteObject(ImageHandle);
                         }
                     }
                 }
@@ -2649,13 +2637,13 @@ namespace WindowsApplication1
             
             if(iCaptureType == (int)(eCaptureType.DIB))
             {
-                GlobalFree((int)ImageHandle);
+                GlobalFree(ImageHandle);
             }
             else
             {
                 if(iCaptureType == (int)(eCaptureType.DDB))
                 {
-                    DeleteObject((int)ImageHandle);
+                    DeleteObject(ImageHandle);
                 }
             }
 
@@ -2798,15 +2786,13 @@ namespace WindowsApplication1
         private void btnReadZoom_Click(object sender, EventArgs e)
         {
 
-            // 300 is VC_ReadZoomPosition.
-            int rtn = VALCam_Control(300, 0, 0, 0, 0);
-            txtZoomPos.Text = rtn.ToString();
+            txtZoomPos.Text = VALCam_Control(VC_ReadZoomPosition, 0, 0, 0, 0).ToString();
         }
 
         private void btnSetZoomPos_Click(object sender, EventArgs e)
         {
-            // 303 is VC_SetZoomPosition. A non-numeric entry throws FormatException.
-            VALCam_Control(303, System.Convert.ToInt32(txtZoomPos.Text), 0, 0, 0);
+            // A non-numeric entry throws FormatException.
+            VALCam_Control(VC_SetZoomPosition, System.Convert.ToInt32(txtZoomPos.Text), 0, 0, 0);
         }
 
         /// <summary>
@@ -3038,13 +3024,13 @@ namespace WindowsApplication1
         }
 
         /// <summary>
-        /// The slider value is sent directly as the zoom target (message 303) in 0..16550, in steps
-        /// of 200.
+        /// The slider value is sent directly as the zoom target (VC_SetZoomPosition) in 0..16550, in
+        /// steps of 200.
         /// </summary>
         private void hScrollBarZoom_Scroll(object sender, ScrollEventArgs e)
         {
             int ZPos = e.NewValue;
-            VALCam_Control(303, ZPos, 0, 0, 0);
+            VALCam_Control(VC_SetZoomPosition, ZPos, 0, 0, 0);
             txtZoomPos.Text = ZPos.ToString();
         }
 
@@ -3158,7 +3144,7 @@ namespace WindowsApplication1
                 btnCapture.Enabled = true;
                 if (iCaptureType == (int)(eCaptureType.DIB))
                 {
-                    GlobalFree((int)ImageHandle);
+                    GlobalFree(ImageHandle);
                 }
             }
         }
@@ -3183,7 +3169,7 @@ namespace WindowsApplication1
                 pictureBox1.Size = new Size(iHScale, iVScale);
                 pictureBox1.Image = System.Drawing.Image.FromHbitmap(hDDB);
                 pictureBox1.Visible = true;
-                btnClearDDB.Size = new Size((int)(iHScale),20);
+                btnClearDDB.Size = new Size(iHScale,20);
                 btnClearDDB.Location = new System.Drawing.Point(OriginalSize.Width, iVScale+2);
                 btnClearDDB.Visible = true;
 
