@@ -189,9 +189,9 @@ namespace WindowsApplication1
         private System.Windows.Forms.Button btnZoomIn;
         private System.Windows.Forms.Button btnCloseCard;
         private System.Windows.Forms.GroupBox groupBox6;
-        private System.Windows.Forms.RadioButton radioButton1;
-        private System.Windows.Forms.RadioButton radioButton2;
-        private System.Windows.Forms.RadioButton radioButton3;
+        private System.Windows.Forms.RadioButton radioButtonRotate0;
+        private System.Windows.Forms.RadioButton radioButtonRotate90;
+        private System.Windows.Forms.RadioButton radioButtonRotate270;
         private PictureBox pictureBox1;
         private GroupBox groupBox7;
         private GroupBox groupBox8;
@@ -212,7 +212,7 @@ namespace WindowsApplication1
         private Label label15;
         private TextBox txtCapturedScaleHeight;
         private TextBox txtCapturedScaleWidth;
-        private Button bntTiltUp;
+        private Button btnTiltUp;
         private Button btnTiltDown;
         private Button btnPanRight;
         private Button btnPanLeft;
@@ -343,9 +343,9 @@ namespace WindowsApplication1
             this.btnZoomOut = new System.Windows.Forms.Button();
             this.btnZoomIn = new System.Windows.Forms.Button();
             this.groupBox6 = new System.Windows.Forms.GroupBox();
-            this.radioButton3 = new System.Windows.Forms.RadioButton();
-            this.radioButton2 = new System.Windows.Forms.RadioButton();
-            this.radioButton1 = new System.Windows.Forms.RadioButton();
+            this.radioButtonRotate270 = new System.Windows.Forms.RadioButton();
+            this.radioButtonRotate90 = new System.Windows.Forms.RadioButton();
+            this.radioButtonRotate0 = new System.Windows.Forms.RadioButton();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.groupBox7 = new System.Windows.Forms.GroupBox();
             this.groupBox8 = new System.Windows.Forms.GroupBox();
@@ -362,7 +362,7 @@ namespace WindowsApplication1
             this.btnPanLeft = new System.Windows.Forms.Button();
             this.btnPanRight = new System.Windows.Forms.Button();
             this.btnTiltDown = new System.Windows.Forms.Button();
-            this.bntTiltUp = new System.Windows.Forms.Button();
+            this.btnTiltUp = new System.Windows.Forms.Button();
             this.numericUpDownCaptureSharpness = new System.Windows.Forms.NumericUpDown();
             this.label5 = new System.Windows.Forms.Label();
             this.label14 = new System.Windows.Forms.Label();
@@ -548,7 +548,7 @@ namespace WindowsApplication1
             0,
             0,
             0});
-            this.BlueUpDown.ValueChanged += new System.EventHandler(this.LiveBlueUpDown_ValueChanged_1);
+            this.BlueUpDown.ValueChanged += new System.EventHandler(this.LiveBlueUpDown_ValueChanged);
             // 
             // lblRed
             // 
@@ -918,7 +918,7 @@ namespace WindowsApplication1
             this.btnCloseCard.Size = new System.Drawing.Size(88, 18);
             this.btnCloseCard.TabIndex = 26;
             this.btnCloseCard.Text = "Close System";
-            this.btnCloseCard.Click += new System.EventHandler(this.button1_Click);
+            this.btnCloseCard.Click += new System.EventHandler(this.btnCloseCard_Click);
             // 
             // btnZoomOut
             // 
@@ -928,7 +928,7 @@ namespace WindowsApplication1
             this.btnZoomOut.Size = new System.Drawing.Size(64, 17);
             this.btnZoomOut.TabIndex = 39;
             this.btnZoomOut.Text = "Zoom Out";
-            this.btnZoomOut.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button8_MouseUp);
+            this.btnZoomOut.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnZoom_MouseUp);
             this.btnZoomOut.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnZoomOut_MouseDown);
             // 
             // btnZoomIn
@@ -939,14 +939,14 @@ namespace WindowsApplication1
             this.btnZoomIn.Size = new System.Drawing.Size(65, 17);
             this.btnZoomIn.TabIndex = 38;
             this.btnZoomIn.Text = "Zoom In";
-            this.btnZoomIn.MouseUp += new System.Windows.Forms.MouseEventHandler(this.button8_MouseUp);
+            this.btnZoomIn.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnZoom_MouseUp);
             this.btnZoomIn.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnZoomIn_MouseDown);
             // 
             // groupBox6
             // 
-            this.groupBox6.Controls.Add(this.radioButton3);
-            this.groupBox6.Controls.Add(this.radioButton2);
-            this.groupBox6.Controls.Add(this.radioButton1);
+            this.groupBox6.Controls.Add(this.radioButtonRotate270);
+            this.groupBox6.Controls.Add(this.radioButtonRotate90);
+            this.groupBox6.Controls.Add(this.radioButtonRotate0);
             this.groupBox6.Enabled = false;
             this.groupBox6.Location = new System.Drawing.Point(8, 560);
             this.groupBox6.Name = "groupBox6";
@@ -955,34 +955,34 @@ namespace WindowsApplication1
             this.groupBox6.TabStop = false;
             this.groupBox6.Text = "Video Rotation";
             // 
-            // radioButton3
+            // radioButtonRotate270
             // 
-            this.radioButton3.Location = new System.Drawing.Point(104, 16);
-            this.radioButton3.Name = "radioButton3";
-            this.radioButton3.Size = new System.Drawing.Size(48, 24);
-            this.radioButton3.TabIndex = 2;
-            this.radioButton3.Text = "270";
-            this.radioButton3.CheckedChanged += new System.EventHandler(this.radioButton3_CheckedChanged_1);
+            this.radioButtonRotate270.Location = new System.Drawing.Point(104, 16);
+            this.radioButtonRotate270.Name = "radioButtonRotate270";
+            this.radioButtonRotate270.Size = new System.Drawing.Size(48, 24);
+            this.radioButtonRotate270.TabIndex = 2;
+            this.radioButtonRotate270.Text = "270";
+            this.radioButtonRotate270.CheckedChanged += new System.EventHandler(this.radioButtonRotate270_CheckedChanged);
             // 
-            // radioButton2
+            // radioButtonRotate90
             // 
-            this.radioButton2.Location = new System.Drawing.Point(64, 16);
-            this.radioButton2.Name = "radioButton2";
-            this.radioButton2.Size = new System.Drawing.Size(48, 24);
-            this.radioButton2.TabIndex = 1;
-            this.radioButton2.Text = "90";
-            this.radioButton2.CheckedChanged += new System.EventHandler(this.radioButton2_CheckedChanged_1);
+            this.radioButtonRotate90.Location = new System.Drawing.Point(64, 16);
+            this.radioButtonRotate90.Name = "radioButtonRotate90";
+            this.radioButtonRotate90.Size = new System.Drawing.Size(48, 24);
+            this.radioButtonRotate90.TabIndex = 1;
+            this.radioButtonRotate90.Text = "90";
+            this.radioButtonRotate90.CheckedChanged += new System.EventHandler(this.radioButtonRotate90_CheckedChanged);
             // 
-            // radioButton1
+            // radioButtonRotate0
             // 
-            this.radioButton1.Checked = true;
-            this.radioButton1.Location = new System.Drawing.Point(24, 16);
-            this.radioButton1.Name = "radioButton1";
-            this.radioButton1.Size = new System.Drawing.Size(32, 24);
-            this.radioButton1.TabIndex = 0;
-            this.radioButton1.TabStop = true;
-            this.radioButton1.Text = "0";
-            this.radioButton1.CheckedChanged += new System.EventHandler(this.radioButton1_CheckedChanged_1);
+            this.radioButtonRotate0.Checked = true;
+            this.radioButtonRotate0.Location = new System.Drawing.Point(24, 16);
+            this.radioButtonRotate0.Name = "radioButtonRotate0";
+            this.radioButtonRotate0.Size = new System.Drawing.Size(32, 24);
+            this.radioButtonRotate0.TabIndex = 0;
+            this.radioButtonRotate0.TabStop = true;
+            this.radioButtonRotate0.Text = "0";
+            this.radioButtonRotate0.CheckedChanged += new System.EventHandler(this.radioButtonRotate0_CheckedChanged);
             // 
             // pictureBox1
             // 
@@ -1022,7 +1022,7 @@ namespace WindowsApplication1
             this.btnShowVideo.Size = new System.Drawing.Size(88, 18);
             this.btnShowVideo.TabIndex = 49;
             this.btnShowVideo.Text = "Show Video";
-            this.btnShowVideo.Click += new System.EventHandler(this.button1_Click_1);
+            this.btnShowVideo.Click += new System.EventHandler(this.btnShowVideo_Click);
             // 
             // groupBox9
             // 
@@ -1087,7 +1087,7 @@ namespace WindowsApplication1
             this.groupBox10.Controls.Add(this.btnPanLeft);
             this.groupBox10.Controls.Add(this.btnPanRight);
             this.groupBox10.Controls.Add(this.btnTiltDown);
-            this.groupBox10.Controls.Add(this.bntTiltUp);
+            this.groupBox10.Controls.Add(this.btnTiltUp);
             this.groupBox10.Controls.Add(this.btnZoomIn);
             this.groupBox10.Controls.Add(this.btnZoomOut);
             this.groupBox10.Controls.Add(this.groupBox1);
@@ -1156,15 +1156,15 @@ namespace WindowsApplication1
             this.btnTiltDown.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnTiltDown_MouseUp);
             this.btnTiltDown.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnTiltDown_MouseDown);
             // 
-            // bntTiltUp
+            // btnTiltUp
             // 
-            this.bntTiltUp.Location = new System.Drawing.Point(10, 112);
-            this.bntTiltUp.Name = "bntTiltUp";
-            this.bntTiltUp.Size = new System.Drawing.Size(65, 17);
-            this.bntTiltUp.TabIndex = 48;
-            this.bntTiltUp.Text = "TiltUp";
-            this.bntTiltUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.bntTiltUp_MouseUp);
-            this.bntTiltUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.bntTiltUp_MouseDown);
+            this.btnTiltUp.Location = new System.Drawing.Point(10, 112);
+            this.btnTiltUp.Name = "btnTiltUp";
+            this.btnTiltUp.Size = new System.Drawing.Size(65, 17);
+            this.btnTiltUp.TabIndex = 48;
+            this.btnTiltUp.Text = "TiltUp";
+            this.btnTiltUp.MouseUp += new System.Windows.Forms.MouseEventHandler(this.btnTiltUp_MouseUp);
+            this.btnTiltUp.MouseDown += new System.Windows.Forms.MouseEventHandler(this.btnTiltUp_MouseDown);
             // 
             // numericUpDownCaptureSharpness
             // 
@@ -1455,7 +1455,7 @@ namespace WindowsApplication1
             this.button1.TabIndex = 61;
             this.button1.Text = "button1";
             this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click_1);
+            this.button1.Click += new System.EventHandler(this.btnShowVideo_Click);
             // 
             // vScrollBarBluePaint
             // 
@@ -1946,7 +1946,7 @@ namespace WindowsApplication1
         /// This handler is shared by Zoom In and Zoom Out. After stopping, it reads back the real
         /// zoom position so the slider and text box follow the lens.
         /// </summary>
-        private void button8_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        private void btnZoom_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             VALCam_Control(VC_ZoomStop,0,0,0,0);
             int ZPos = VALCam_Control(VC_ReadZoomPosition,0,0,0,0);
@@ -1997,7 +1997,7 @@ namespace WindowsApplication1
             }
         }
 
-        private void LiveBlueUpDown_ValueChanged_1(object sender, System.EventArgs e)
+        private void LiveBlueUpDown_ValueChanged(object sender, System.EventArgs e)
         {
             if (bFlashOn == false)
             {
@@ -2657,7 +2657,7 @@ namespace WindowsApplication1
         /// Closes the device. ShowImage is reset so that the next Init creates a new video window,
         /// since this one is closed.
         /// </summary>
-        private void button1_Click(object sender, System.EventArgs e)
+        private void btnCloseCard_Click(object sender, System.EventArgs e)
         {
             ShowImage = false;
             VALCam_Control(VC_NoVideoDisplay,0,0,0,0);
@@ -2673,7 +2673,7 @@ namespace WindowsApplication1
         /// orientation, then send rotation, window handle, crop and display in that order before
         /// resizing and showing it. At 0 degrees the size is 625x477, with scale equal to size.
         /// </summary>
-        private void radioButton1_CheckedChanged_1(object sender, EventArgs e)
+        private void radioButtonRotate0_CheckedChanged(object sender, EventArgs e)
         {
             DisplayVideoWindow.Visible = false;
 
@@ -2711,7 +2711,7 @@ namespace WindowsApplication1
         /// <summary>
         /// At 90 degrees width and height swap to 475x625. The crop start also changes, to 2,4.
         /// </summary>
-        private void radioButton2_CheckedChanged_1(object sender, EventArgs e)
+        private void radioButtonRotate90_CheckedChanged(object sender, EventArgs e)
         {
 
             DisplayVideoWindow.Visible = false;
@@ -2751,7 +2751,7 @@ namespace WindowsApplication1
         /// At 270 degrees the size is 478x625 with a crop start of 2,11. This differs slightly from
         /// the 90-degree values.
         /// </summary>
-        private void radioButton3_CheckedChanged_1(object sender, EventArgs e)
+        private void radioButtonRotate270_CheckedChanged(object sender, EventArgs e)
         {
 
             DisplayVideoWindow.Visible = false;
@@ -2855,7 +2855,7 @@ namespace WindowsApplication1
             }
         }
 
-        private void bntTiltUp_MouseDown(object sender, MouseEventArgs e)
+        private void btnTiltUp_MouseDown(object sender, MouseEventArgs e)
         {
             if (CameraMotion != eCameraMotion.None)
             {
@@ -2879,7 +2879,7 @@ namespace WindowsApplication1
             CameraMotion = eCameraMotion.TiltUp;
         }
 
-        private void bntTiltUp_MouseUp(object sender, MouseEventArgs e)
+        private void btnTiltUp_MouseUp(object sender, MouseEventArgs e)
         {
             VALCam_Control(VC_PanTiltStop, 0, 0, 0, 0);
             CameraMotion = eCameraMotion.None;
@@ -3018,7 +3018,7 @@ namespace WindowsApplication1
         }
 
 
-        private void button1_Click_1(object sender, EventArgs e)
+        private void btnShowVideo_Click(object sender, EventArgs e)
         {
             VALCam_Control(VC_DisplayVideo, 0, 0, iHScale, iVScale);        
         }

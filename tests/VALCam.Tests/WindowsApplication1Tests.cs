@@ -111,10 +111,10 @@ namespace VALCam.Tests
         }
 
         [Theory]
-        [InlineData("radioButton1", 700, 90, 629, 100)]
-        [InlineData("radioButton1", 50, 500, 100, 474)]
-        [InlineData("radioButton2", 600, 50, 474, 100)]
-        [InlineData("radioButton2", 50, 800, 100, 629)]
+        [InlineData("radioButtonRotate0", 700, 90, 629, 100)]
+        [InlineData("radioButtonRotate0", 50, 500, 100, 474)]
+        [InlineData("radioButtonRotate90", 600, 50, 474, 100)]
+        [InlineData("radioButtonRotate90", 50, 800, 100, 629)]
         public void B2_DisplayVideoSnapsSizesByRotation(string rotation, int hSize, int vSize, int hSent, int vSent)
         {
             Init();
@@ -164,7 +164,7 @@ namespace VALCam.Tests
             Assert.True(Ui.Camera(300) < zoom);
 
             int pan = Ui.Camera(301), tilt = Ui.Camera(302);
-            Ui.Press(C<Button>("btnPanLeft"), () => Ui.Press(C<Button>("bntTiltUp")));
+            Ui.Press(C<Button>("btnPanLeft"), () => Ui.Press(C<Button>("btnTiltUp")));
             Assert.NotEqual(pan, Ui.Camera(301));
             Assert.Equal(tilt, Ui.Camera(302));   // one motion at a time
             pan = Ui.Camera(301);
@@ -286,15 +286,15 @@ namespace VALCam.Tests
         [Fact]
         public void B8_RotationResizesTheVideo()
         {
-            Assert.False(C<RadioButton>("radioButton2").CanSelect);   // no video window before Init
+            Assert.False(C<RadioButton>("radioButtonRotate90").CanSelect);   // no video window before Init
             Init();
             var video = C<P2.Dialog>("DisplayVideoWindow");
-            Check("radioButton2");
+            Check("radioButtonRotate90");
             Assert.Equal(new[] { 475, 625 }, new[] { Ui.Camera(152), Ui.Camera(153) });
             Assert.Equal(new Size(475, 625), video.ClientSize);
-            Check("radioButton3");
+            Check("radioButtonRotate270");
             Assert.Equal(new[] { 478, 625 }, new[] { Ui.Camera(152), Ui.Camera(153) });
-            Check("radioButton1");
+            Check("radioButtonRotate0");
             Assert.Equal(new[] { 625, 477 }, new[] { Ui.Camera(152), Ui.Camera(153) });
             Assert.Equal(new Size(625, 477), video.ClientSize);
         }
@@ -402,7 +402,7 @@ namespace VALCam.Tests
             var video = C<P2.Dialog>("DisplayVideoWindow");
             Click("btnCloseCard");
             Assert.True(video.IsDisposed);
-            Assert.False(C<RadioButton>("radioButton3").CanSelect);
+            Assert.False(C<RadioButton>("radioButtonRotate270").CanSelect);
             Assert.Equal(-1, Ui.Camera(4, 500, 0, 0, 2));
             Init();
             Assert.NotSame(video, C<P2.Dialog>("DisplayVideoWindow"));
